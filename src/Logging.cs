@@ -37,7 +37,7 @@ namespace utils
 
             if (!Directory.Exists(logFilePath))
             {
-                DirectoryInfo di = System.IO.Directory.CreateDirectory(logFolder);
+                Directory.CreateDirectory(logFolder);
             }
             mySource.Switch = new SourceSwitch("sourceSwitch", "Error");
             // Dropping the default listener keeps messages out of the debugger output.
